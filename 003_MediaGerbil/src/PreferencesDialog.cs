@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using GerbilLib;
-using GerbilLib.MediaLists;
-using GerbilLib.MediaLists.IMDbTitleList;
-using GerbilLib.MovieDataSource;
 using System.IO;
 using GerbilMigrate;
 
@@ -504,15 +501,15 @@ namespace MediaGerbil
         {
             switch (imageSize)
             {
-                case TmdbImage.ImageSize.cover:
+                case TmdbImage.ImageSize.Cover:
                     return "Cover";
-                case TmdbImage.ImageSize.mid:
+                case TmdbImage.ImageSize.Mid:
                     return "Mid-Size";
-                case TmdbImage.ImageSize.original:
+                case TmdbImage.ImageSize.Original:
                     return "Original";
-                case TmdbImage.ImageSize.poster:
+                case TmdbImage.ImageSize.Poster:
                     return "Poster";
-                case TmdbImage.ImageSize.thumb:
+                case TmdbImage.ImageSize.Thumb:
                     return "Thumbnail";
             }
 
@@ -527,18 +524,18 @@ namespace MediaGerbil
             switch(imageSize)
             {
                 case "Cover":
-                    return TmdbImage.ImageSize.cover;
+                    return TmdbImage.ImageSize.Cover;
                 case "Mid-Size":
-                    return TmdbImage.ImageSize.mid;
+                    return TmdbImage.ImageSize.Mid;
                 case "Original":
-                    return TmdbImage.ImageSize.original;
+                    return TmdbImage.ImageSize.Original;
                 case "Poster":
-                    return TmdbImage.ImageSize.poster;
+                    return TmdbImage.ImageSize.Poster;
                 case "Thumbnail":
-                    return TmdbImage.ImageSize.thumb;
+                    return TmdbImage.ImageSize.Thumb;
             }
 
-            return TmdbImage.ImageSize.thumb;
+            return TmdbImage.ImageSize.Thumb;
         }
 
         #endregion

@@ -3,7 +3,7 @@ namespace GerbilLib
     /// <summary>
     /// Values are explicit, so persisted or cast integers keep meaning across reordering.
     /// </summary>
-    public enum MpaaRatings
+    public enum ContentRating
     {
         /// <summary>
         /// Zero is the default for an unset field, so it means Unknown.

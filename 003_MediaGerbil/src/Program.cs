@@ -1,0 +1,19 @@
+namespace MediaGerbil
+{
+    using System;
+    using GerbilLib;
+    using GerbilMigrate;
+
+    internal static class Program
+    {
+        /// <summary>
+        /// Opens the Preferences dialog with the preferences saved in the working folder, or with
+        /// the defaults when there are none.
+        /// </summary>
+        [STAThread]
+        private static void Main()
+        {
+            new PreferencesDialog(PreferencesHelper.LoadPreferences() ?? new Preferences()).ShowDialog();
+        }
+    }
+}
