@@ -223,9 +223,9 @@ namespace GerbilMigrate
                 //From our initial configuration, we must go up the schemas and pass through the appropriate transforms
                 while (currentSchema-- > 0)
                 {
-                    xr = XmlReader.Create(DefaultFilename);
                     xslt = new XslCompiledTransform();
                     xslt.Load(XmlReader.Create(XmlLoader.GetEmbeddedXmlStream(Transforms[currentSchema])));
+                    xr = XmlReader.Create(DefaultFilename);
                     Logger.LogMessage(String.Format("Updating preferences using transform {0}", Transforms[currentSchema]), LoggingLevel.Warn);
                     xw = XmlWriter.Create(TempFilename);
                     xslt.Transform(xr, xw);
@@ -383,9 +383,9 @@ namespace GerbilMigrate
                 //From our initial configuration, we must go up the schemas and pass through the appropriate transforms
                 while (currentSchema-- > 0)
                 {
-                    XmlReader xr = XmlReader.Create(DefaultFilename);
                     XslCompiledTransform xslt = new XslCompiledTransform();
                     xslt.Load(XmlReader.Create(XmlLoader.GetEmbeddedXmlStream(Transforms[currentSchema])));
+                    XmlReader xr = XmlReader.Create(DefaultFilename);
                     Logger.LogMessage(String.Format("Updating Media Items Cache using transform {0}", Transforms[currentSchema]), LoggingLevel.Warn);
                     XmlWriter xw = XmlWriter.Create(TempFilename);
                     xslt.Transform(xr, xw);

@@ -10,7 +10,7 @@ namespace MediaGerbil
     /// </summary>
     public class HelpToolTip : Label
     {
-        private readonly ToolTip toolTip = new ToolTip();
+        private readonly ToolTip toolTip = new ToolTip { ShowAlways = true };
 
         public Control TargetControl { get; set; }
 
