@@ -60,24 +60,26 @@ namespace MediaGerbil.Tests
         public static void Run(Action action)
         {
             Exception error = null;
-            using (var done = new ManualResetEventSlim())
+            var done = new ManualResetEventSlim();
+            Work.Add(() =>
             {
-                Work.Add(() =>
+                try
                 {
-                    try
-                    {
-                        action();
-                    }
-                    catch (Exception e)
-                    {
-                        error = e;
-                    }
-                    finally
-                    {
-                        done.Set();
-                    }
-                });
-                done.Wait();
+                    action();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                finally
+                {
+                    done.Set();
+                }
+            });
+
+            if (!done.Wait(TimeSpan.FromMinutes(1)))
+            {
+                throw new TimeoutException("The UI thread did not finish within a minute.");
             }
 
             if (error != null)
