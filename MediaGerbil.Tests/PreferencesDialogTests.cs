@@ -222,12 +222,13 @@ namespace MediaGerbil.Tests
                     Assert.False(dialog.Visible);
                 });
 
-                TitleMatchingOptions loaded = PreferencesHelper.LoadPreferences().TitleMatchingOptions;
-                Assert.Equal(TitleMatchingOptions.TitleMatchSources.IMDbRatingsList, loaded.TitleMatchSource);
-                Assert.Equal(TitleMatchingOptions.TitleSortOptions.StopAtFirstMatch, loaded.TitleSortOption);
-                Assert.True(loaded.SortByNewerYear && loaded.UseYearInPath && loaded.UseYearInParentOnly);
-                Assert.Equal(new[] { ".avi" }, PreferencesHelper.LoadPreferences().MediaFileExtensions);
-                Assert.Equal(0.25f, PreferencesHelper.LoadPreferences().DiffMatchPatchMatchThreshhold);
+                Preferences loaded = PreferencesHelper.LoadPreferences();
+                TitleMatchingOptions matching = loaded.TitleMatchingOptions;
+                Assert.Equal(TitleMatchingOptions.TitleMatchSources.IMDbRatingsList, matching.TitleMatchSource);
+                Assert.Equal(TitleMatchingOptions.TitleSortOptions.StopAtFirstMatch, matching.TitleSortOption);
+                Assert.True(matching.SortByNewerYear && matching.UseYearInPath && matching.UseYearInParentOnly);
+                Assert.Equal(new[] { ".avi" }, loaded.MediaFileExtensions);
+                Assert.Equal(0.25f, loaded.DiffMatchPatchMatchThreshhold);
             }
         }
 
