@@ -42,11 +42,24 @@ namespace MediaGerbil.Tests
     {
         private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
 
+        /// <summary>
+        /// Why Windows Forms could not start on the thread (no display, for one), or null.
+        /// </summary>
+        private static Exception startError;
+
         static UiThread()
         {
             var thread = new Thread(() =>
             {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try
+                {
+                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                }
+                catch (Exception e)
+                {
+                    startError = e;
+                }
+
                 foreach (Action action in Work.GetConsumingEnumerable())
                 {
                     action();
@@ -65,6 +78,11 @@ namespace MediaGerbil.Tests
             {
                 try
                 {
+                    if (startError != null)
+                    {
+                        throw new InvalidOperationException("Windows Forms could not start on the UI thread.", startError);
+                    }
+
                     action();
                 }
                 catch (Exception e)
