@@ -47,6 +47,8 @@ namespace MediaGerbil.Tests
         /// </summary>
         private static Exception startError;
 
+        private static volatile bool started;
+
         static UiThread()
         {
             var thread = new Thread(() =>
@@ -59,6 +61,8 @@ namespace MediaGerbil.Tests
                 {
                     startError = e;
                 }
+
+                started = true;
 
                 foreach (Action action in Work.GetConsumingEnumerable())
                 {
@@ -97,7 +101,7 @@ namespace MediaGerbil.Tests
 
             if (!done.Wait(TimeSpan.FromMinutes(1)))
             {
-                throw new TimeoutException("The UI thread did not finish within a minute.");
+                throw new TimeoutException(started ? "The UI thread did not finish within a minute." : "Windows Forms did not start on the UI thread within a minute.");
             }
 
             if (error != null)
