@@ -34,7 +34,7 @@ namespace MediaGerbil.Tests
         {
             UiThread.Run(() =>
             {
-                using (var dialog = new PreferencesDialog(PreferencesHelper.LoadPreferences() ?? new Preferences()))
+                using (var dialog = new PreferencesDialog())
                 {
                     dialog.Show();
                     Find<TabControl>(dialog, "tabControl1").SelectedIndex = tab;

@@ -20,7 +20,8 @@ namespace MediaGerbil
         public PreferencesDialog(Preferences preferences = null)
         {
             InitializeComponent();
-            this.Preferences = preferences;
+            // Without preferences from the caller, the saved ones are edited, or the defaults.
+            this.Preferences = preferences ?? PreferencesHelper.LoadPreferences() ?? new Preferences();
 
             InitializeFromPreferences();
             UpdateLists();

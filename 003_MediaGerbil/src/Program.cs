@@ -1,8 +1,6 @@
 namespace MediaGerbil
 {
     using System;
-    using GerbilLib;
-    using GerbilMigrate;
 
     internal static class Program
     {
@@ -13,7 +11,7 @@ namespace MediaGerbil
         [STAThread]
         private static void Main()
         {
-            new PreferencesDialog(PreferencesHelper.LoadPreferences() ?? new Preferences()).ShowDialog();
+            new PreferencesDialog().ShowDialog();
         }
     }
 }
