@@ -46,6 +46,12 @@ namespace GerbilLib
             }
         }
 
+        /// <summary>
+        /// The UI thread's context, kept from the last list made there, so that a list made on a
+        /// worker thread marshals to the UI thread too.
+        /// </summary>
+        private static SynchronizationContext uiContext;
+
         private SynchronizationContext syncContext;
         private SendOrPostCallback updateCallback;
         private readonly ReaderWriterLockSlim collectionLock = new ReaderWriterLockSlim();
@@ -72,8 +78,13 @@ namespace GerbilLib
 
         private void Initialize()
         {
-            // Get the current synchronization context
-            syncContext = new WindowsFormsSynchronizationContext();
+            // Use the UI thread's synchronization context. A new one marshals to the thread that
+            // makes it, so it is only taken before any list has been made on the UI thread.
+            if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
+            {
+                uiContext = SynchronizationContext.Current;
+            }
+            syncContext = uiContext ?? new WindowsFormsSynchronizationContext();
             updateCallback = UpdateBindingList;
         }
 

@@ -289,11 +289,11 @@ namespace GerbilLib
 
             // Sort by a year in path if this is not zero
             // 0 is the case in tv episodes.
-            if (YearInPath != 0 && YearInPath == x.Year)
+            if (YearInPath != 0 && YearInPath == x.Year && YearInPath != y.Year)
             {
                 return -1;
             }
-            else if (YearInPath != 0 && YearInPath == y.Year)
+            else if (YearInPath != 0 && YearInPath == y.Year && YearInPath != x.Year)
             {
                 return 1;
             }

@@ -159,10 +159,13 @@ namespace GerbilLib
             UpdateProgress(null, 0);
 
             // Read in the movie titles and their associated MPAA movie ratings from the filename.
-            var stream = new StreamReader(MpaaRatingsFilename);
-            // Records in the file are separated by a long dashed line; empty pieces between
-            // separators are dropped so they do not become empty records.
-            string[] inputs = stream.ReadToEnd().Split(new[] { "-------------------------------------------------------------------------------" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] inputs;
+            using (var stream = new StreamReader(MpaaRatingsFilename))
+            {
+                // Records in the file are separated by a long dashed line; empty pieces between
+                // separators are dropped so they do not become empty records.
+                inputs = stream.ReadToEnd().Split(new[] { "-------------------------------------------------------------------------------" }, StringSplitOptions.RemoveEmptyEntries);
+            }
             var count = inputs.Count();
 
             for (var x = 0; x < count; x++)

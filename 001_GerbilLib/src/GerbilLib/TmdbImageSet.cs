@@ -57,11 +57,12 @@ namespace GerbilLib
 		/// <param name="image"> The image. </param>
 		public void Add(TmdbImage image)
 		{
-			// Only images with this set's Id are appended to Images.
-			if (image.Id == Id)
+			// Only images with this set's Id are added; others are left out of Images and the slots.
+			if (image.Id != Id)
 			{
-				Images.Add(image);
+				return;
 			}
+			Images.Add(image);
 			// A later image of the same size replaces the earlier one in its slot. Unknown sizes
 			// fill no slot.
 			switch (image.Size)
