@@ -148,8 +148,8 @@ namespace MediaGerbil.Tests
 
         [Theory]
         [InlineData("<ArrayOfMediaItem><MediaItem><Path>/media/Up.avi</Path>")]
-        [InlineData("<ArrayOfMediaItem><MediaItem><Path>/media/Up.avi</Path><Title>Up</Title></MediaItem></ArrayOfMediaItem>")]
-        public void MediaItemsCache_ThatIsBrokenOrOfSchema010_GivesNull_AndCanBeSavedOver(string cache)
+        [InlineData("<ArrayOfMediaItem><Film><Path>/media/Up.avi</Path></Film></ArrayOfMediaItem>")]
+        public void MediaItemsCache_ThatIsBrokenOrOfNoSchema_GivesNull_AndCanBeSavedOver(string cache)
         {
             using (new WorkingFolder())
             {

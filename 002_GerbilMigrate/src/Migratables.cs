@@ -144,9 +144,10 @@ namespace GerbilMigrate
             Preferences result = null;
             try
             {
-                XmlReader xr = XmlReader.Create(DefaultFilename);
-                result = (Preferences)ser.Deserialize(xr);
-                xr.Close();
+                using (XmlReader xr = XmlReader.Create(DefaultFilename))
+                {
+                    result = (Preferences)ser.Deserialize(xr);
+                }
                 Logger.LogMessage("Preferences successfully loaded!", LoggingLevel.Verbose);
             }
             catch (FileNotFoundException ex)
@@ -225,14 +226,14 @@ namespace GerbilMigrate
                 {
                     xslt = new XslCompiledTransform();
                     xslt.Load(XmlReader.Create(XmlLoader.GetEmbeddedXmlStream(Transforms[currentSchema])));
-                    xr = XmlReader.Create(DefaultFilename);
                     Logger.LogMessage(String.Format("Updating preferences using transform {0}", Transforms[currentSchema]), LoggingLevel.Warn);
-                    xw = XmlWriter.Create(TempFilename);
-                    xslt.Transform(xr, xw);
-                    // Both files are closed before the moves below, because File.Move cannot move
-                    // a file that is still open.
-                    xr.Close();
-                    xw.Close();
+                    // The using blocks close both files before the moves below, because File.Move
+                    // cannot move a file that is still open; they also close them if the transform throws.
+                    using (xr = XmlReader.Create(DefaultFilename))
+                    using (xw = XmlWriter.Create(TempFilename))
+                    {
+                        xslt.Transform(xr, xw);
+                    }
 
                     // The current file is moved aside first so that the temporary output can take
                     // its name. File.Move throws if the ".orig.<n>" target already exists, and
@@ -320,7 +321,8 @@ namespace GerbilMigrate
         /// Transforms[i] takes a cache from Schemas[i + 1] to Schemas[i].
         /// </summary>
         private static readonly string[] Transforms = {
-                                                        @"MediaGerbilMediaItemsCache-0.2.0-0.3.0.xslt"
+                                                        @"MediaGerbilMediaItemsCache-0.2.0-0.3.0.xslt",
+                                                        @"MediaGerbilMediaItemsCache-0.1.0-0.2.0.xslt"
                                                       };
 
         private static XmlReaderSettings schemaReaderSettings = null;
@@ -385,12 +387,12 @@ namespace GerbilMigrate
                 {
                     XslCompiledTransform xslt = new XslCompiledTransform();
                     xslt.Load(XmlReader.Create(XmlLoader.GetEmbeddedXmlStream(Transforms[currentSchema])));
-                    XmlReader xr = XmlReader.Create(DefaultFilename);
                     Logger.LogMessage(String.Format("Updating Media Items Cache using transform {0}", Transforms[currentSchema]), LoggingLevel.Warn);
-                    XmlWriter xw = XmlWriter.Create(TempFilename);
-                    xslt.Transform(xr, xw);
-                    xr.Close();
-                    xw.Close();
+                    using (XmlReader xr = XmlReader.Create(DefaultFilename))
+                    using (XmlWriter xw = XmlWriter.Create(TempFilename))
+                    {
+                        xslt.Transform(xr, xw);
+                    }
 
                     File.Move(DefaultFilename, DefaultFilename + ".orig." + currentSchema);
                     File.Move(TempFilename, DefaultFilename);
@@ -478,9 +480,10 @@ namespace GerbilMigrate
 
             try
             {
-                XmlReader xr = XmlReader.Create(DefaultFilename);
-                result = (AsyncBindingList<MediaItem>)ser.Deserialize(xr);
-                xr.Close();
+                using (XmlReader xr = XmlReader.Create(DefaultFilename))
+                {
+                    result = (AsyncBindingList<MediaItem>)ser.Deserialize(xr);
+                }
                 // Count is only read after a successful Deserialize, inside the same try.
                 Logger.LogMessage(String.Format("Media Items successfully loaded! {0} cached items restored.", result.Count), LoggingLevel.Verbose);
             }

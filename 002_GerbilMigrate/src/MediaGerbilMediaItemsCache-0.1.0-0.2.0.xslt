@@ -1,0 +1,14 @@
+<?xml version="1.0" encoding="utf-8"?>
+<xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
+  <xsl:template match="@*|node()">
+    <xsl:copy>
+      <xsl:apply-templates select="@*|node()" />
+    </xsl:copy>
+  </xsl:template>
+  <xsl:template match="/ArrayOfMediaItem/MediaItem">
+    <xsl:copy>
+      <xsl:apply-templates select="@*|node()" />
+      <Year>0</Year>
+    </xsl:copy>
+  </xsl:template>
+</xsl:stylesheet>
