@@ -53,7 +53,7 @@ namespace GerbilLib
 
         public static Dictionary<string, HashSet<IMediaItem>> LoadImdbSeriesRatings()
         {
-            return LoadImdbRatings(loadSeries: true); ;
+            return LoadImdbRatings(loadSeries: true);
         }
 
         public static Dictionary<string, HashSet<IMediaItem>> LoadImdbVideoGameRatings()
@@ -160,33 +160,33 @@ namespace GerbilLib
         {
             var groups = ImdbRating.ratingsRegex.Match(input).Groups;
 
-            if (string.IsNullOrEmpty((string)groups["Title"].Value))
+            if (string.IsNullOrEmpty(groups["Title"].Value))
             {
                 return null;
             }
 
             // Tv episode
-            if (((string)groups["Title"].Value).Contains("#"))
+            if (groups["Title"].Value.Contains("#"))
             {
                 return null;
             }
 
             // A title starting with a quote is a series and one ending in "(VG)" is a video game.
             // Anything else counts as a movie.
-            if (!returnSeries && ((string)groups["Title"].Value).StartsWith("\""))
+            if (!returnSeries && groups["Title"].Value.StartsWith("\""))
             {
                 return null;
-            };
+            }
 
-            if (!returnVideoGames && ((string)groups["Title"].Value).EndsWith("(VG)"))
+            if (!returnVideoGames && groups["Title"].Value.EndsWith("(VG)"))
             {
                 return null;
-            };
+            }
 
-            if (!returnMovies && !((string)groups["Title"].Value).StartsWith("\"") && !((string)groups["Title"].Value).EndsWith("(VG)"))
+            if (!returnMovies && !groups["Title"].Value.StartsWith("\"") && !groups["Title"].Value.EndsWith("(VG)"))
             {
                 return null;
-            };
+            }
 
             var rating = new ImdbRating();
             rating.Title = groups["Title"].Value;
