@@ -294,8 +294,7 @@ namespace GerbilMigrate
             {
                 // Resource names are the default namespace plus the file name. A missing resource
                 // gives a null stream here rather than an exception.
-                Stream stream = typeof(XmlLoader).Assembly.GetManifestResourceStream("GerbilMigrate." + resourceName);
-                return stream;
+                return typeof(XmlLoader).Assembly.GetManifestResourceStream("GerbilMigrate." + resourceName);
             }
             catch { }
             return null;

@@ -309,8 +309,7 @@ namespace GerbilLib
                     break;
                 // The result is stored for the thread waiting in Send inside AddNewCore.
                 case DataOperationKind.AddNewItem:
-                    object o = this.AddNewCore();
-                    transaction.TransactionResult = o;
+                    transaction.TransactionResult = this.AddNewCore();
                     break;
                 case DataOperationKind.Add:
                     Add((T)transaction.DataObject);
