@@ -146,13 +146,13 @@ namespace GerbilLib
         {
             Logger.LogMessage("Loading movie titles and their MPAA ratings information...", LoggingLevel.Info);
 
-            var stopWatch1          = new Stopwatch();
+            var stopWatch           = new Stopwatch();
             var mpaaRatings         = new Dictionary<string, System.Collections.Generic.HashSet<IMediaItem>>();
 
             var percentage          = 0;
             var percentagePrevious  = 0;
 
-            stopWatch1.Start();
+            stopWatch.Start();
 
             // Reports 0% before reading so listeners can reset; the sender is null whenever no
             // specific rating goes with the report.
@@ -212,9 +212,9 @@ namespace GerbilLib
             // The final 100% is sent here, after the loop, together with the timing log.
             UpdateProgress(null, 100);
 
-            stopWatch1.Stop();
+            stopWatch.Stop();
 
-            Logger.LogMessage(string.Format("Loaded {0} movie titles and their MPAA ratings information in {1:F} seconds!", mpaaRatings.Count, stopWatch1.ElapsedMilliseconds / 1000.0), LoggingLevel.Info);
+            Logger.LogMessage(string.Format("Loaded {0} movie titles and their MPAA ratings information in {1:F} seconds!", mpaaRatings.Count, stopWatch.ElapsedMilliseconds / 1000.0), LoggingLevel.Info);
             
             return mpaaRatings;
         }
